@@ -47,6 +47,7 @@ public static class Program
         float[] numbers = words.Select(w => float.TryParse(w, out var n) ? n : float.NaN).ToArray();
         var car = GameObject.Find("Car");
         var target = GameObject.Find(name);
+        var head = GameObject.Find("VRHead");
         KeyCode key;
         switch (verb)
         {
@@ -61,15 +62,14 @@ public static class Program
                 return 1;
             case "wait" when numbers.Length == 1 && numbers[0] >= 0:
                 return Math.Max(1, (int)Math.Round(numbers[0] / PlayerLoop.FrameLength));
-            case "enter" when car && target && target.GetComponent<Collider>():
-            case "exit" when car && target && target.GetComponent<Collider>():
+            case "enter" or "exit" when car && target && target.GetComponent<Collider>():
                 PlayerLoop.Send(target, verb == "enter" ? "OnTriggerEnter" : "OnTriggerExit", car.GetComponent<Collider>());
                 return 1;
             case "hit" when car:
                 PlayerLoop.Send(car, "OnCollisionEnter", new Collision());
                 return 1;
-            case "head" when GameObject.Find("VRHead") && numbers.Length == 3 && !numbers.Any(float.IsNaN):
-                GameObject.Find("VRHead").transform.localRotation = Quaternion.Euler(numbers[0], numbers[1], numbers[2]);
+            case "head" when head && numbers.Length == 3 && !numbers.Any(float.IsNaN):
+                head.transform.localRotation = Quaternion.Euler(numbers[0], numbers[1], numbers[2]);
                 return 1;
         }
         return 0;

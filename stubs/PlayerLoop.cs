@@ -93,7 +93,12 @@ namespace UnityEngine
 
         private static List<MonoBehaviour> Behaviours()
         {
-            return Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.Components).OfType<MonoBehaviour>().ToList();
+            return ActiveComponents().OfType<MonoBehaviour>().ToList();
+        }
+
+        internal static IEnumerable<Component> ActiveComponents()
+        {
+            return Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.Components);
         }
     }
 }

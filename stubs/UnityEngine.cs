@@ -16,7 +16,7 @@ namespace UnityEngine
 
         public static T FindObjectOfType<T>() where T : Object
         {
-            return PlayerLoop.Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.Components).OfType<T>().FirstOrDefault();
+            return PlayerLoop.ActiveComponents().OfType<T>().FirstOrDefault();
         }
     }
 
