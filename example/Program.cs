@@ -13,6 +13,7 @@ public static class Program
     private static readonly Dictionary<string, Action> buttons = new Dictionary<string, Action>();
     private static string adUnitId;
     private static bool fps, vr;
+    private static float vrRestYaw;
 
     public static void Main(string[] args)
     {
@@ -20,7 +21,9 @@ public static class Program
         int ad = Array.IndexOf(args, "--ad");
         adUnitId = ad >= 0 && ad + 1 < args.Length ? args[ad + 1] : string.Empty;
         fps = args.Contains("--fps");
-        vr = args.Contains("--vr");
+        int vrArg = Array.IndexOf(args, "--vr");
+        vr = vrArg >= 0;
+        vrRestYaw = vr && vrArg + 1 < args.Length && float.TryParse(args[vrArg + 1], out var yaw) ? yaw : 0;
         Scene("Menu", BuildMenu);
         Scene("Loading", BuildLoading);
         Scene("LevelSelector", BuildLevelSelector);
@@ -154,6 +157,7 @@ public static class Program
         player.tpsCamera = new GameObject("TPSCamera").AddComponent<Camera>();
         player.breakLights = new GameObject("BreakLights");
         player.vrHead = new GameObject("VRHead").transform;
+        player.vrHead.localRotation = Quaternion.Euler(0, vrRestYaw, 0);
         player.crashSound = new AudioClip { name = "Crash" };
 
         var dashboard = new GameObject("Dashboard").AddComponent<IndicatorHandler>();

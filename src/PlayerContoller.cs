@@ -68,10 +68,11 @@ public class PlayerContoller : MonoBehaviour
 
         Vector3 headRotation = vrHead.localRotation.eulerAngles - headOffsetRotation;
         
-        //The value of x and y is from 0 - 360
+        //The value of x and y is from -360 - 360
         //Change it to -180 - 180
         float headRotationX = headRotation.x;
         if (headRotationX > 180)    { headRotationX -= 360;}
+        else if (headRotationX < -180)  { headRotationX += 360;}
         //Y max value to either side is 90
         headRotationX = Mathf.Clamp(headRotationX, -90, 90);
 
@@ -80,6 +81,7 @@ public class PlayerContoller : MonoBehaviour
         // since it divides.
         float headRotationY = headRotation.y;
         if (headRotationY > 180)    { headRotationY -= 360;}
+        else if (headRotationY < -180)  { headRotationY += 360;}
         //X max value to either side is determinated by Y
         if (headRotationY > maxHeadRotationY)   {   headRotationY = maxHeadRotationY;   } //Clamp it to max
         else if (headRotationY < -maxHeadRotationY) {   headRotationY = -maxHeadRotationY; }

@@ -42,6 +42,9 @@ public class LevelTests : Session
         Assert.Contains("FPSCamera: shown\n  TPSCamera: shown", vr[3]);
         Assert.Contains("VRHead: rotation (67.5, 45, 30)", vr[4]);
         Assert.Contains("VRHead: rotation (0, 90, 0)", vr[5]);
+
+        var turned = Play(ToLevel + "head 0 10 0\n", "--vr", "300");
+        Assert.Contains("VRHead: rotation (0, 10, 0)", turned[4]);
     }
 
     [Fact]
