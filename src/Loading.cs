@@ -31,6 +31,7 @@ public class Loading : MonoBehaviour {
 
 	IEnumerator StartLevel(){
 		yield return new WaitForSeconds (5);
+		if (interstitial != null) { interstitial.Destroy(); }
 		Application.LoadLevel ("LevelSelector");
 	}
 }

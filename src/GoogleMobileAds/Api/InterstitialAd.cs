@@ -35,6 +35,11 @@ namespace GoogleMobileAds.Api
             client.ShowInterstitial();
         }
 
+        public void Destroy()
+        {
+            client.DestroyInterstitial();
+        }
+
         void IAdListener.FireAdLoaded()
         {
             AdLoaded?.Invoke(this, EventArgs.Empty);
