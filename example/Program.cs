@@ -18,12 +18,10 @@ public static class Program
     public static void Main(string[] args)
     {
         CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
-        int ad = Array.IndexOf(args, "--ad");
-        adUnitId = ad >= 0 && ad + 1 < args.Length ? args[ad + 1] : string.Empty;
+        adUnitId = Option(args, "--ad") ?? string.Empty;
         fps = args.Contains("--fps");
-        int vrArg = Array.IndexOf(args, "--vr");
-        vr = vrArg >= 0;
-        vrRestYaw = vr && vrArg + 1 < args.Length && float.TryParse(args[vrArg + 1], out var yaw) ? yaw : 0;
+        vr = args.Contains("--vr");
+        vrRestYaw = float.TryParse(Option(args, "--vr"), out var yaw) ? yaw : 0;
         Scene("Menu", BuildMenu);
         Scene("Loading", BuildLoading);
         Scene("LevelSelector", BuildLevelSelector);
@@ -41,6 +39,13 @@ public static class Program
             else Console.WriteLine("unknown: " + line);
         }
         if (PlayerLoop.Quit) Console.WriteLine("quit");
+    }
+
+    // The argument after the option, or null when there is none.
+    private static string Option(string[] args, string name)
+    {
+        int at = Array.IndexOf(args, name);
+        return at >= 0 && at + 1 < args.Length ? args[at + 1] : null;
     }
 
     // Applies one command and gives the frames it runs, or 0 when it is unknown.
