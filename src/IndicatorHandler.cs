@@ -23,9 +23,7 @@ public class IndicatorHandler : MonoBehaviour {
 
 	void Update () {
 		// Offset 90, speed 30 and coefficient 2 give a 30 degree rotation.
-		var r = speedOffset - carController.CurrentSpeed * speedCoef;
-		speedIndicator.localRotation = Quaternion.Euler (0, 0, r);
-		var r2 = rpmOffset - carController.Revs * rpmCoef;
-		rpmIndicator.localRotation = Quaternion.Euler (0, 0, r2);
+		speedIndicator.localRotation = Quaternion.Euler (0, 0, speedOffset - carController.CurrentSpeed * speedCoef);
+		rpmIndicator.localRotation = Quaternion.Euler (0, 0, rpmOffset - carController.Revs * rpmCoef);
 	}
 }
