@@ -35,14 +35,14 @@ public class LevelSelector : MonoBehaviour {
 
 	void ChangeLevel()
 	{
-		var r = UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetAxis ("Horizontal");
+		var horizontal = UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetAxis ("Horizontal");
 
 		// The axis is read every frame, so the cooldown allows one step per 0.3 s while held.
-		if (r < -.5f && scrollCooldown < Time.time && prevBtn.activeInHierarchy) {
+		if (horizontal < -.5f && scrollCooldown < Time.time && prevBtn.activeInHierarchy) {
 			scrollCooldown = Time.time + .3f;	
 			PrevButton();
 		}
-		else if (r > .5f && scrollCooldown < Time.time && nextBtn.activeInHierarchy) {
+		else if (horizontal > .5f && scrollCooldown < Time.time && nextBtn.activeInHierarchy) {
 			scrollCooldown = Time.time + .3f;	
 			NextButton(); 
 		}
