@@ -4,5 +4,5 @@ using System;
 /// The type argument is discarded; the attribute stores no data.
 /// </summary>
 public sealed class MonoPInvokeCallbackAttribute : Attribute {
-		public MonoPInvokeCallbackAttribute(Type type) {}
-	}
+	public MonoPInvokeCallbackAttribute(Type type) {}
+}
