@@ -73,7 +73,7 @@ public class PlayerContoller : MonoBehaviour
         float headRotationX = headRotation.x;
         if (headRotationX > 180)    { headRotationX -= 360;}
         else if (headRotationX < -180)  { headRotationX += 360;}
-        //Y max value to either side is 90
+        //X max value to either side is 90
         headRotationX = Mathf.Clamp(headRotationX, -90, 90);
 
         // Y is clamped before the X limit is computed from it. With the defaults 90 and 135, Y =
@@ -82,7 +82,7 @@ public class PlayerContoller : MonoBehaviour
         float headRotationY = headRotation.y;
         if (headRotationY > 180)    { headRotationY -= 360;}
         else if (headRotationY < -180)  { headRotationY += 360;}
-        //X max value to either side is determinated by Y
+        //Y max value to either side is maxHeadRotationY
         if (headRotationY > maxHeadRotationY)   {   headRotationY = maxHeadRotationY;   } //Clamp it to max
         else if (headRotationY < -maxHeadRotationY) {   headRotationY = -maxHeadRotationY; }
 
@@ -127,12 +127,12 @@ public class PlayerContoller : MonoBehaviour
         //Change it to -180 - 180
         float headRotationX = headRotation.x;
         if (headRotationX > 180)    { headRotationX -= 360;}
-        //Y max value to either side is 90
+        //X max value to either side is 90
         headRotationX = Mathf.Clamp(headRotationX, -90, 90);
 
         float headRotationY = headRotation.y;
         if (headRotationY > 180)    { headRotationY -= 360;}
-        //X max value to either side is determinated by Y
+        //Y max value to either side is maxHeadRotationY
         if (headRotationY > maxHeadRotationY)   {   headRotationY = maxHeadRotationY;   } //Clamp it to max
         else if (headRotationY < -maxHeadRotationY) {   headRotationY = -maxHeadRotationY; }
 

@@ -9,7 +9,7 @@ namespace GoogleMobileAds.Api
     public interface IInAppPurchaseHandler
     {
         /// <summary>
-        /// Specifies what to do when an in-app purchase beings.
+        /// Specifies what to do when an in-app purchase ends.
         /// </summary>
         void OnInAppPurchaseFinished(IInAppPurchaseResult result);
 
